@@ -381,8 +381,7 @@ public class Store : MonoBehaviour
 		Unity_IAP _iap=FindObjectOfType<Unity_IAP>();
 		if (_iap)
 		{
-			// The No Ads button triggers the purchase method named BuyNow_World_6.
-			_iap.BuyNow_World_6();
+			_iap.BuyNow_No_Ads();
 		}
 	}
 	public void Add_250_Extra_Coins()

@@ -15,10 +15,10 @@ public class Video_Ad_Button_Blink : MonoBehaviour {
 	{
 		Target_Scale=Vector3.one;
 		Should_Show=true;
+		Invoke("Change_Target",Interval);
 	}
 	/// <summary>
-	/// Flips the target between scale 1 and Max_Scale every Interval seconds; it is never started
-	/// here, so the pulse runs only if something invokes it.
+	/// Flips the target between scale 1 and Max_Scale every Interval seconds.
 	/// </summary>
 	void Change_Target()
 	{
