@@ -22,19 +22,12 @@ namespace UnityEngine
 		{
 			return (T)(Object)Engine.Clone((GameObject)(Object)original,parent);
 		}
+		/// <summary>The game's scripts destroy only components.</summary>
 		public static void Destroy(Object obj)
 		{
-			Component c=obj as Component;
-			if (c!=null)
-			{
-				c.gameObject.components.Remove(c);
-				c.destroyed=true;
-				return;
-			}
-			GameObject go=(GameObject)obj;
-			go.transform.SetParent(null);
-			Engine.Roots.Remove(go);
-			go.Kill();
+			Component c=(Component)obj;
+			c.gameObject.components.Remove(c);
+			c.destroyed=true;
 		}
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object FindObjectOfType(System.Type type)
