@@ -450,7 +450,18 @@ public class MainMenu : MonoBehaviour
         PlayerPrefs.SetInt("Selected_Player_Skin", 0);
         PlayerPrefs.SetInt("Selected_ATV_Skin", 0);
         PlayerPrefs.SetInt("World_1_Levels", 0);
-        PlayerPrefs.SetInt("World_2_Levels", 0);
+        PlayerPrefs.SetInt("World_2_Levels", -1);
+        PlayerPrefs.SetInt("World_3_Levels", -1);
+        PlayerPrefs.SetInt("World_4_Levels", -1);
+        PlayerPrefs.SetInt("World_5_Levels", -1);
+        // Place 6 is the unplayed default: no stars.
+        for (int K = 1; K <= 6; K++)
+        {
+            for (int M = 1; M <= 5; M++)
+            {
+                PlayerPrefs.SetInt("World_" + K + M, 6);
+            }
+        }
         PlayerPrefs.Save();
         Set_Levels();
     }

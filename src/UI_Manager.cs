@@ -77,6 +77,7 @@ public class UI_Manager : MonoBehaviour {
 			{
 				MainMenu.SelectedLevel=5;
 				Store.isPlay=true;
+				Time.timeScale=1;
 				FindObjectOfType<Loading_Manager>().Load_Level(1,0.1f,false);
 				return;
 			}

@@ -53,9 +53,10 @@ public class Video_Ad_Store : MonoBehaviour {
 		else
 		{
 			print("video Not ready");
+			Invoke("Check_Now",1);
 		}
-		// Cleared even when no ad was shown, which hides the button; polling resumes only in
-		// Give_Free_Money.
+		// Cleared even when no ad was shown, which hides the button until polling, resumed above or
+		// in Give_Free_Money, finds one ready.
 		IsVideoReady=false;
 	}
 	void Give_Free_Money(ShowResult result)

@@ -389,9 +389,11 @@ public class Jobs
 		Assert.Equal(7,Store.LevelToLoad);
 
 		Load(26);
+		Press("UI_Manager.On_Pause");
 		Press("UI_Manager.On_Next");
 		Press("wait 1");
 		Assert.Equal(1,Application.loadedLevel);
+		Assert.Equal(1,Time.timeScale);
 		Assert.True(Find<MainMenu>().Panel_Level_Selection.activeSelf);
 		Assert.True(Find<MainMenu>().LevelOn.GetChild(5).GetChild(0).gameObject.activeSelf);
 		Assert.Equal(-2000,Find<MainMenu>().LevelSlider.transform.localPosition.x);
