@@ -95,7 +95,7 @@ public class MainMenu : MonoBehaviour
         }
 
         // No saved purchase (default 0) keeps world 6 behind its lock overlay.
-        Level6Lock.SetActive(PlayerPrefs.GetInt("Level6Purchase", 0) == 0 ? true : false);
+        Level6Lock.SetActive(PlayerPrefs.GetInt("Level6Purchase", 0) == 0);
 
         ChangeLevel(0);
         
@@ -109,7 +109,7 @@ public class MainMenu : MonoBehaviour
         {
             // Stored 0 means default controls, 1 means the alternative; SelectControl writes the
             // same mapping.
-            GameManager.DefaultControls = PlayerPrefs.GetInt("ControlSetting") == 0 ? true : false;
+            GameManager.DefaultControls = PlayerPrefs.GetInt("ControlSetting") == 0;
             ControlsPanel.SetActive(false);
         }
 	}
@@ -190,7 +190,7 @@ public class MainMenu : MonoBehaviour
     void SetPosition()
     {
         LeanTween.cancel(LevelSlider);
-        LeanTween.moveLocalX(LevelSlider, (float)-400 * SelectedLevel,0.5f);
+        LeanTween.moveLocalX(LevelSlider, -400 * SelectedLevel,0.5f);
     }
 
     /// <summary>

@@ -42,8 +42,7 @@ public class MySkin : MonoBehaviour
         //Set player skin
         rPlayer.material.mainTexture = CT.Tex_Player[SelectedSkinPlayer];
         //Set ATV skin
-        Material Mat = rATV.material;
         // Wheels share the ATV body texture so the whole vehicle stays one colour.
-        BRWheel.material.mainTexture = Mat.mainTexture = BLWheel.material.mainTexture = RLWheel.material.mainTexture = FLWheel.material.mainTexture = CT.Col_ATV[SelectedColBike];
+        BRWheel.material.mainTexture = rATV.material.mainTexture = BLWheel.material.mainTexture = RLWheel.material.mainTexture = FLWheel.material.mainTexture = CT.Col_ATV[SelectedColBike];
     }
 }

@@ -44,7 +44,7 @@ public class Pool
 			}
 		}//foreach
 		// New instances are parented under the Pooler and start as active prefab copies.
-		GameObject _g=(GameObject)MonoBehaviour.Instantiate(Prefab,Pooler.instance.transform);
+		GameObject _g=MonoBehaviour.Instantiate(Prefab,Pooler.instance.transform);
 		SpawnedObjs.Add(_g);
 		return _g;
 	}//GetAvailObject
