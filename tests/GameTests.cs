@@ -9,12 +9,12 @@ using Xunit;
 // The engine stand-in is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization=true)]
 
-/// <summary>Each job through the scenes that example/ builds, pressing buttons as a player would.</summary>
-public class Jobs
+/// <summary>Each feature of the game through the scenes that example/ builds, pressing buttons as a player would.</summary>
+public class GameTests
 {
 	readonly StringWriter output=new StringWriter();
 
-	public Jobs()
+	public GameTests()
 	{
 		PlayerPrefs.DeleteAll();
 		Billing.Paid.Clear();
